@@ -29,7 +29,7 @@ namespace MsgViewer
         {
             try
             {
-                Process.Start(Constants.HELPURL);
+                Process.Start(Constants.BUYURL);
             }
             catch (Exception ex)
             {
