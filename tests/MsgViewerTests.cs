@@ -88,12 +88,14 @@ public class MsgViewerTests
     }
 
     [Fact]
-    public void RemoveTakesTheSelectedNodeAndAlertsWithoutOne()
+    public void RemoveTakesTheSelectedNodeAndAlertsWithNoneOrTheRoot()
     {
         Host host = new Host();
         Do(host, "AddFileClick:", one, two);
         host.Do("RemoveItemClick:");
-        Assert.Contains("Alert: Please select a file or folder first.", output.ToString());
+        host.Do("select 0");
+        host.Do("RemoveItemClick:");
+        Assert.Equal(2, Regex.Matches(output.ToString(), "Alert: Please select a file or folder first.").Count);
         Assert.Contains("MSG Files\n  one.msg\n  two.msg\n", host.Show());
         host.Do("select 1");
         host.Do("RemoveItemClick:");
