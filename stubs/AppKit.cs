@@ -190,7 +190,11 @@ namespace AppKit
 
         public override nint RowCount => Rows(null, 0).Count;
 
-        public NSObject ItemAtRow(nint row) => row >= 0 && row < RowCount ? Rows(null, 0)[(int)row].Item : null;
+        public NSObject ItemAtRow(nint row)
+        {
+            List<(NSObject Item, int Level)> rows = Rows(null, 0);
+            return row >= 0 && row < rows.Count ? rows[(int)row].Item : null;
+        }
 
         public nint LevelForRow(nint row) => Rows(null, 0)[(int)row].Level;
 
