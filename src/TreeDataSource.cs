@@ -119,8 +119,8 @@ namespace MsgViewer
             }
             catch (Exception ex)
             {
-                var errorCode = String.Format("{0} exception caught", ex.ToString());
-                Log.WriteErrorLog(" " + errorCode + " in T2TDS.GetChild");
+                String logEx = String.Format("{0} exception caught", ex);
+                Log.WriteErrorLog(" " + logEx + " in T2TDS.GetChild");
             }
             return tdsNode;
         }
