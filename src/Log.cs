@@ -35,11 +35,11 @@ namespace MsgViewer
         {
             try
             {
-                String users = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                String errorLogPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 
-                users = users + "/TalsaTix/" + (Constants.PRODUCTNAMEDIR) + "/" + (Constants.PRODUCTNAMEDIR) + "ErrorLog.txt";
+                errorLogPath = errorLogPath + "/TalsaTix/" + (Constants.PRODUCTNAMEDIR) + "/" + (Constants.PRODUCTNAMEDIR) + "ErrorLog.txt";
 
-                FileStream output = new FileStream(users, FileMode.Append, FileAccess.Write);
+                FileStream output = new FileStream(errorLogPath, FileMode.Append, FileAccess.Write);
                 StreamWriter writer = new StreamWriter(output);
                 writer.WriteLine(DateTime.Now.ToString() + " " + strMessage);
                 writer.Close();
